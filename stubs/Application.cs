@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 
 namespace easypc
 {
-    [ComImport, Guid("5A3C2E41-7B1D-4F0A-9C6E-2D8B1F4A7E93"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    [ComImport, Guid("5A3C2E41-7B1D-4F0A-9C6E-2D8B1F4A7E93")]
     public interface Application
     {
         string GetFirstLibraryName(short libType);
