@@ -17,15 +17,21 @@ namespace epcLibList
             EasyPcInstance = Activator.CreateInstance(type) as Application;
             string path = "";
             string file1 = null;
-            path = EasyPcInstance.GetFirstLibraryName(libType);
-            while (path != "")
+            try
             {
-                // Keeps the text after the last backslash before the final character, e.g.
-                // "C:\Lib\Parts\" gives "Parts\".
-                file1 = file1 + "/" + path.Substring((path.LastIndexOf(@"\", path.Length - 2) + 1));
-                path = EasyPcInstance.GetNextLibraryName(libType);
+                path = EasyPcInstance.GetFirstLibraryName(libType);
+                while (path != "")
+                {
+                    // Keeps the text after the last backslash before the final character, e.g.
+                    // "C:\Lib\Parts\" gives "Parts\".
+                    file1 = file1 + "/" + path.Substring((path.LastIndexOf(@"\", path.Length - 2) + 1));
+                    path = EasyPcInstance.GetNextLibraryName(libType);
+                }
             }
-            System.Runtime.InteropServices.Marshal.FinalReleaseComObject(EasyPcInstance);
+            finally
+            {
+                System.Runtime.InteropServices.Marshal.FinalReleaseComObject(EasyPcInstance);
+            }
             if (file1 == null)
                 return "";
             // Drops the leading slash: "/a/b" becomes "a/b".

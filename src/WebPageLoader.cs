@@ -22,15 +22,15 @@ namespace epcLibList
 		    credentialCache.Add(urlobj,"Basic",networkCredential);
 		    requestwithuseragent.PreAuthenticate = true;
 		    requestwithuseragent.Credentials = credentialCache;
-		    WebResponse response = request.GetResponse();
-		    Stream stream = response.GetResponseStream() ;
-		    // Decodes with the machine's default ANSI code page, ignoring any charset the server
-		    // sends.
-		    StreamReader streamReader = new StreamReader(stream, System.Text.Encoding.Default);
-		    string htmlContent = streamReader.ReadToEnd();
-		    stream.Close();
-		    response.Close();
-		    return htmlContent;
+		    using (WebResponse response = request.GetResponse())
+		    {
+		        Stream stream = response.GetResponseStream() ;
+		        StreamReader streamReader = new StreamReader(stream, System.Text.Encoding.UTF8);
+		        string htmlContent = streamReader.ReadToEnd();
+		        stream.Close();
+		        response.Close();
+		        return htmlContent;
+		    }
 		}
 
     }
