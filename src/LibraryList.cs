@@ -16,7 +16,7 @@ namespace epcLibList
             Type type = Type.GetTypeFromCLSID(new Guid("30199B01-CA12-41D2-9116-21FB6B728495"));
             EasyPcInstance = Activator.CreateInstance(type) as Application;
             string path = "";
-            string file1 = null;
+            string names = null;
             try
             {
                 path = EasyPcInstance.GetFirstLibraryName(libType);
@@ -24,7 +24,7 @@ namespace epcLibList
                 {
                     // Keeps the text after the last backslash before the final character, e.g.
                     // "C:\Lib\Parts\" gives "Parts\".
-                    file1 = file1 + "/" + path.Substring((path.LastIndexOf(@"\", path.Length - 2) + 1));
+                    names = names + "/" + path.Substring((path.LastIndexOf(@"\", path.Length - 2) + 1));
                     path = EasyPcInstance.GetNextLibraryName(libType);
                 }
             }
@@ -32,19 +32,19 @@ namespace epcLibList
             {
                 System.Runtime.InteropServices.Marshal.FinalReleaseComObject(EasyPcInstance);
             }
-            if (file1 == null)
+            if (names == null)
                 return "";
             // Drops the leading slash: "/a/b" becomes "a/b".
-            return file1.Substring(1);
+            return names.Substring(1);
         }
 
         public static string geterror()
         {
             Type type = Type.GetTypeFromCLSID(new Guid("30199B01-CA12-41D2-9116-21FB6B728495"));
             EasyPcInstance = Activator.CreateInstance(type) as Application;
-            string rr = EasyPcInstance.GetLastErrorString();
+            string error = EasyPcInstance.GetLastErrorString();
             System.Runtime.InteropServices.Marshal.FinalReleaseComObject(EasyPcInstance);
-            return rr;
+            return error;
         }
 
     }
